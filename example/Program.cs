@@ -1,26 +1,24 @@
-// Does the engine's part: builds each scene in code, sets the scripts' fields, feeds clicks and keys,
-// plays frames of 0.1 s and prints what the player sees.
+// The engine's part: builds each scene, feeds clicks and keys, plays frames, prints what is seen.
 using System;
 using System.Linq;
 using UnityEngine;
 
 public static class Program {
+ // Each object is tagged with its name.
  static GameObject Make(string name, float x = 0, float z = 0, bool active = true) {
-  var made = new GameObject(name) { activeSelf = active };
+  var made = new GameObject(name) { tag = name, activeSelf = active };
   made.transform.position = new Vector3(x, 0, z);
   return made;
  }
 
  public static void Main(string[] args) {
   GameObject.scene.Clear();
-  var camera = Make("camera", 0, -5);
-  camera.tag = "MainCamera";
-  camera.AddComponent<Camera>();
+  Make("MainCamera", 0, -5).AddComponent<Camera>();
   if (args[0] == "select") Select(args);
   else Race(int.Parse(args[1]));
  }
 
- // The Android build's selection screen at level 1; a click is at its button's place.
+ // The Android build's selection screen at level 1; a click is on a button.
  static void Select(string[] args) {
   PlayerPrefs.SetInt("myCash", int.Parse(args[1]));
   Application.platform = RuntimePlatform.Android;
@@ -50,17 +48,14 @@ public static class Program {
   Console.WriteLine($"vehicle {excavatorselectionscript.bus}, locked {s.textLocked.activeSelf}, price '{s.prices.text}', cash '{s.totalSCore.text}', level {Application.loadedLevel}");
  }
 
- // The race at level 2: the rivals wait before the finish cube; the boat runs through it and on 2 s.
+ // The race at level 2: rivals wait before the finish; the boat runs through it and on 2 s.
  static void Race(int rivals) {
   Application.loadedLevel = 2;
   var dialogs = Camera.main.gameObject.AddComponent<GameDialogs>();
   dialogs.successDialog = Make("success", active: false);
   dialogs.failedDialog = Make("failed", active: false);
-  var particles = Make("particles").AddComponent<ParticleSystem>();
-  particles.gameObject.tag = "finishParticle";
-  var finish = Make("destinationCube", 0, 10);
-  finish.tag = "destinationCube";
-  finish.AddComponent<Collider>();
+  var particles = Make("finishParticle").AddComponent<ParticleSystem>();
+  Make("destinationCube", 0, 10).AddComponent<Collider>();
   for (int i = 0; i < rivals; i++) Make("rival", 0, 8).AddComponent<enemyCollisionDetector>().enemy1 = true;
   var boat = Make("boat");
   boat.AddComponent<Collider>();
@@ -77,7 +72,6 @@ public static class Program {
    if (!body.isKinematic) boat.transform.position += Vector3.forward;
    MonoBehaviour.PlayFrame(0.1f);
   }
-  int sprays = GameObject.scene.Count(g => g.name == "waterEffect(Clone)");
-  Console.WriteLine($"place '{racing.winText.text}', particles {particles.isPlaying}, success {dialogs.successDialog.activeSelf}, failed {dialogs.failedDialog.activeSelf}, frozen {body.isKinematic}, sprays {sprays}");
+  Console.WriteLine($"place '{racing.winText.text}', particles {particles.isPlaying}, success {dialogs.successDialog.activeSelf}, failed {dialogs.failedDialog.activeSelf}, frozen {body.isKinematic}, sprays {GameObject.scene.Count(g => g.name == "waterEffect(Clone)")}");
  }
 }

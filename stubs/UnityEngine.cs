@@ -11,15 +11,14 @@ public class Object {
  public static implicit operator bool(Object obj) => obj != null;
  // Nothing here is turned, so a copy takes the place alone.
  public static GameObject Instantiate(GameObject original, Vector3 position, Quaternion rotation) {
-  var copy = new GameObject(original.name + "(Clone)");
-  copy.transform.position = position; return copy;
+  var copy = new GameObject(original.name + "(Clone)"); copy.transform.position = position; return copy;
  }
  public static void DestroyObject(Object obj) => GameObject.scene.Remove(obj as GameObject);
 }
 
 public class GameObject : Object {
- public static List<GameObject> scene = new List<GameObject>();
- internal List<Component> components = new List<Component>();
+ public static List<GameObject> scene = new();
+ internal List<Component> components = new();
  public string tag;
  public bool activeSelf = true;
  public Transform transform;
@@ -29,7 +28,7 @@ public class GameObject : Object {
   var component = new T { gameObject = this }; components.Add(component); return component;
  }
  public T GetComponent<T>() => components.OfType<T>().FirstOrDefault();
- public static GameObject FindWithTag(string tag) => scene.Find(g => g.tag == tag && g.activeSelf);
+ public static GameObject FindWithTag(string tag) => scene.Find(g => g.tag == tag);
  public static GameObject FindGameObjectWithTag(string tag) => FindWithTag(tag);
 }
 
@@ -50,7 +49,7 @@ public class Transform : Component {
 // A unit box around its object.
 public class Collider : Component {
  internal static IEnumerable<Collider> all => GameObject.scene.Where(g => g.activeSelf).Select(g => g.GetComponent<Collider>()).Where(c => c != null);
- internal HashSet<Collider> touching = new HashSet<Collider>();
+ internal HashSet<Collider> touching = new();
  internal bool Overlaps(Collider other) {
   Vector3 a = transform.position, b = other.transform.position;
   return other != this && Math.Abs(a.x - b.x) < 1 && Math.Abs(a.y - b.y) < 1 && Math.Abs(a.z - b.z) < 1;
@@ -71,7 +70,7 @@ public class Camera : Component {
 public class MonoBehaviour : Component {
  static double time;
  bool started;
- Dictionary<IEnumerator, double> routines = new Dictionary<IEnumerator, double>();
+ Dictionary<IEnumerator, double> routines = new();
  object Call(string method, params object[] args) =>
   GetType().GetMethod(method, BindingFlags.Instance | BindingFlags.Public | BindingFlags.NonPublic)?.Invoke(this, args);
  public void StartCoroutine(string method) => Step((IEnumerator)Call(method));
@@ -79,8 +78,7 @@ public class MonoBehaviour : Component {
   routines.Remove(routine); if (routine.MoveNext()) routines[routine] = time + ((WaitForSeconds)routine.Current).seconds;
  }
 
- // One frame: Start once before a script's first Update, the coroutines that are due, Update of each
- // active script, then OnTriggerEnter where its collider begins to overlap another.
+ // One frame: Start once, the coroutines that are due, Update, then OnTriggerEnter on a new overlap.
  public static void PlayFrame(float seconds) {
   time += seconds;
   var scripts = GameObject.scene.Where(g => g.activeSelf).SelectMany(g => g.components.OfType<MonoBehaviour>()).ToList();
@@ -99,7 +97,7 @@ public class MonoBehaviour : Component {
 
 public static class Physics {
  public static bool Raycast(Ray ray, out RaycastHit hit) => Raycast(ray.origin, ray.direction, out hit, float.PositiveInfinity);
- // The nearest box that the ray enters within maxDistance; a box around the origin is not hit.
+ // The nearest box ahead within maxDistance; one around the origin is not hit.
  public static bool Raycast(Vector3 origin, Vector3 direction, out RaycastHit hit, float maxDistance) {
   hit = new RaycastHit();
   float length = (float)Math.Sqrt(direction.x * direction.x + direction.y * direction.y + direction.z * direction.z);
@@ -145,7 +143,7 @@ public static class Input {
  public static Vector3 mousePosition;
  public static bool click;
  public static KeyCode keyUp;
- public static bool GetMouseButtonDown(int button) => click && button == 0;
+ public static bool GetMouseButtonDown(int button) => click;
  public static bool GetKeyUp(KeyCode key) => key == keyUp;
 }
 
@@ -159,7 +157,7 @@ public static class Application {
 }
 
 public static class PlayerPrefs {
- static Dictionary<string, int> saved = new Dictionary<string, int>();
+ static Dictionary<string, int> saved = new();
  public static int GetInt(string key) => saved.GetValueOrDefault(key);
  public static void SetInt(string key, int value) => saved[key] = value;
 }

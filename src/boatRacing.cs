@@ -74,8 +74,8 @@ IEnumerator generateWater() {
 yield return new WaitForSeconds(0f);
 if(waterEffect){
 if (RCCUIController.generate){
-GameObject water1 = (GameObject)Instantiate(waterEffect,rightCube.transform.position,rightCube.transform.rotation);
-GameObject water2 = (GameObject)Instantiate(waterEffect,leftCube.transform.position, leftCube.transform.rotation);
+GameObject water1 = Instantiate(waterEffect,rightCube.transform.position,rightCube.transform.rotation);
+GameObject water2 = Instantiate(waterEffect,leftCube.transform.position, leftCube.transform.rotation);
 	yield return new WaitForSeconds(0.5f);
 	DestroyObject (water1);
 	DestroyObject (water2);

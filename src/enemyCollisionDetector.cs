@@ -19,8 +19,8 @@ RaycastHit hit;
  void Update () {
  // create ray
  Vector3 forward = transform.TransformDirection(Vector3.forward * 10);
- Debug.DrawRay(transform.position + new Vector3(frontoffSets.x,frontoffSets.y,frontoffSets.z), forward, Color.red);
-	if (Physics.Raycast(transform.position + new Vector3(frontoffSets.x,frontoffSets.y,frontoffSets.z), forward, out hit, 10))
+ Debug.DrawRay(transform.position + frontoffSets, forward, Color.red);
+	if (Physics.Raycast(transform.position + frontoffSets, forward, out hit, 10))
 	{
 	if(hit.collider.tag=="destinationCube"){
 	// Each set flag allows one increment and is then cleared, so repeated ray hits cannot push
